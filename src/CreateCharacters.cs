@@ -1855,10 +1855,10 @@ public class CreateCharacters : MonoBehaviour {
             scoreDisplayCanvas.GetComponent<Canvas>().enabled = true;
             audioSource.PlayOneShot(gameOverAudio, 1.0f);
 
-            // Continue is only offered if the board is not over the limit. A continue leaves the
-            // balls in place, so a board at 20 still reaches this point, but
-            // checkOnScreenCharacterCount will then call game over again straight away.
-            if (onScreenPresentCharactersCount <= 20)
+            // Continue is only offered while the board is under the limit. A continue leaves the
+            // balls in place, so at 20 checkOnScreenCharacterCount would end the game again
+            // straight away.
+            if (onScreenPresentCharactersCount < 20)
             {
                 continueCount.SetActive(true);
 

@@ -975,7 +975,7 @@ public class CreateCharactersDemo : MonoBehaviour {
 					rb.transform.position = new Vector2 (rb.transform.position.x + deltaPos.x, rb.transform.position.y + deltaPos.y);
 				}
 			}
-		} else if (Input.GetTouch (0).phase == TouchPhase.Ended || Input.touchCount == 0 || Input.GetTouch (0).phase == TouchPhase.Canceled) {
+		} else if (Input.touchCount == 0 || Input.GetTouch (0).phase == TouchPhase.Ended || Input.GetTouch (0).phase == TouchPhase.Canceled) {
 			tempClickedCharacter = 0;
 			touchPointer.transform.position = new Vector3 (12, 0, 0);
 			audioSource.PlayOneShot (characterSelectAudio, 0.2f * audioOn);
@@ -1685,9 +1685,13 @@ public class CreateCharactersDemo : MonoBehaviour {
 			char character = word[0];
 			foreach (string subPermute in permute(word.Substring(1)))
 			{
-				int index = subPermute.IndexOf(character);
-				string tempWord = subPermute.Insert(index^0, character.ToString());
-				yield return tempWord;
+				for (int index = 0; index <= subPermute.Length; index++)
+				{
+					if (index < subPermute.Length && subPermute[index] == character)
+						continue;
+					string tempWord = subPermute.Insert(index, character.ToString());
+					yield return tempWord;
+				}
 			}
 		}
 		else
