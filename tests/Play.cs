@@ -1,8 +1,11 @@
 // Test helpers: a fresh start of the example's host, as `dotnet run --project example -- SCENE SEED`
 // starts it, and touches aimed at the balls on screen.
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -22,7 +25,9 @@ public static class Play
         Application.levelToLoad = -1;
         UnityEngine.Random.InitState(seed);
         System.Console.SetOut(TextWriter.Null);
-        return new Host(scene, TextWriter.Null);
+        Host host = new Host(scene, TextWriter.Null);
+        host.Run("wait 0.02");
+        return host;
     }
 
     public static void Do(this Host host, params string[] commands)
@@ -42,6 +47,11 @@ public static class Play
         return pixel.x.ToString("0.##", CultureInfo.InvariantCulture) + " " + pixel.y.ToString("0.##", CultureInfo.InvariantCulture);
     }
 
+    public static string PixelOf(string ball)
+    {
+        return Pixel(At(ball).x, At(ball).y);
+    }
+
     public static Vector3 At(string ball)
     {
         return GameObject.Find(ball).transform.position;
@@ -58,10 +68,54 @@ public static class Play
     }
 
     /// <summary>
-    /// Touches the ball, carries it to (x, y) and lets go.
+    /// Every line of the texts on an object of the screen.
+    /// </summary>
+    public static List<string> Lines(string objectName)
+    {
+        GameObject shown = GameObject.Find(objectName);
+        return shown.GetComponents<Text>().Select(t => t.text).Concat(shown.GetComponents<TextMesh>().Select(t => t.text))
+            .SelectMany(t => t.Split('\n')).ToList();
+    }
+
+    public static List<List<string>> Words()
+    {
+        return CreateCharacters.wordList.Select(w => w.ToList()).ToList();
+    }
+
+    /// <summary>
+    /// Runs frames until the ball has entered.
+    /// </summary>
+    public static void Arrive(this Host host, string ball)
+    {
+        for (int i = 0; i < 1000 && GameObject.Find(ball) == null; i++)
+        {
+            host.Run("wait 0.02");
+        }
+    }
+
+    /// <summary>
+    /// Touches the ball, carries it to (x, y), holds it still for a frame and lets go.
     /// </summary>
     public static void Drag(this Host host, string ball, float x, float y)
     {
-        host.Do("touch " + Pixel(At(ball).x, At(ball).y), "move " + Pixel(x, y), "release");
+        host.Do("touch " + PixelOf(ball), "move " + Pixel(x, y), "wait 0.02", "release");
+    }
+
+    /// <summary>
+    /// Waits for the ball to enter and carries it from the entry point to (x, y).
+    /// </summary>
+    public static void Park(this Host host, string ball, float x, float y)
+    {
+        host.Arrive(ball);
+        host.Drag(ball, x, y);
+    }
+
+    /// <summary>
+    /// Flicks the word that holds the ball to the left and waits for it to reach the goal.
+    /// </summary>
+    public static void Flick(this Host host, string ball)
+    {
+        Vector3 at = At(ball);
+        host.Do("touch " + Pixel(at.x, at.y), "move " + Pixel(at.x - 1.5f, at.y), "release", "wait 2");
     }
 }
