@@ -40,7 +40,10 @@ public class Host
         GameObject camera = Place("Main Camera", 0, 0);
         camera.tag = "MainCamera";
         camera.transform.position = new Vector3(0, 0, -10);
-        camera.AddComponent<Camera>();
+        Camera view = camera.AddComponent<Camera>();
+        view.orthographicSize = 5;
+        view.pixelWidth = 1280;
+        view.pixelHeight = 720;
         camera.AddComponent<AudioSource>();
         camera.AddComponent<CircleCollider2D>();
         script = scene == 1 ? (MonoBehaviour)camera.AddComponent<CreateCharacters>() : camera.AddComponent<CreateCharactersDemo>();
@@ -203,7 +206,7 @@ public class Host
                 finger = null;
                 break;
             case "press":
-                if (!Engine.Call(script, words[1]))
+                if (script.GetType().GetMethod(words[1]) == null || !Engine.Call(script, words[1]))
                 {
                     output.WriteLine("no button " + words[1]);
                 }

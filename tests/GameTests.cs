@@ -224,14 +224,10 @@ public class GameTests
         PlayerPrefs.SetInt("GoalCurrentLevel", 2);
         host.Do("press ReplayButtonClick", "wait 0.02");
         host.Do("press DestroyGameObjects", "press DestroyGameObjects", "press DestroyGameObjects", "wait 0.02");
-        Assert.Equal(3, PlayerPrefs.GetInt("GoalCount"));
-        Assert.Equal(2, PlayerPrefs.GetInt("GoalCurrentLevel"));
+        Assert.Equal("level 2 count 3/5 continues 0", Play.Goal());
 
         host.Do("press ReplayButtonClick", "wait 0.02", "press DestroyGameObjects", "press DestroyGameObjects", "wait 0.02");
-        Assert.Equal(3, PlayerPrefs.GetInt("GoalCurrentLevel"));
-        Assert.Equal(0, PlayerPrefs.GetInt("GoalCount"));
-        Assert.Equal(5, PlayerPrefs.GetInt("GoalCountTarget"));
-        Assert.Equal(1, PlayerPrefs.GetInt("ContinueCount"));
+        Assert.Equal("level 3 count 0/5 continues 1", Play.Goal());
         Assert.Contains("canvas Goal Popup Canvas: Use 5 Sweeps Completed", host.Show());
     }
 

@@ -77,6 +77,15 @@ public static class Play
             .SelectMany(t => t.Split('\n')).ToList();
     }
 
+    /// <summary>
+    /// The goal as PlayerPrefs keep it: level, count, target and continues.
+    /// </summary>
+    public static string Goal()
+    {
+        return "level " + PlayerPrefs.GetInt("GoalCurrentLevel") + " count " + PlayerPrefs.GetInt("GoalCount") + "/"
+            + PlayerPrefs.GetInt("GoalCountTarget") + " continues " + PlayerPrefs.GetInt("ContinueCount");
+    }
+
     public static List<List<string>> Words()
     {
         return CreateCharacters.wordList.Select(w => w.ToList()).ToList();

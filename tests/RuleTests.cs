@@ -126,10 +126,7 @@ public class RuleTests
         host.Flick("C2");
 
         Assert.Contains("Score: 60  Word: BAND", host.Show());
-        Assert.Equal(1, PlayerPrefs.GetInt("GoalCurrentLevel"));
-        Assert.Equal(0, PlayerPrefs.GetInt("GoalCount"));
-        Assert.Equal(5, PlayerPrefs.GetInt("GoalCountTarget"));
-        Assert.Equal(1, PlayerPrefs.GetInt("ContinueCount"));
+        Assert.Equal("level 1 count 0/5 continues 1", Play.Goal());
         Assert.Contains("canvas Goal Popup Canvas: Score 50 points Completed", host.Show());
     }
 
@@ -140,16 +137,14 @@ public class RuleTests
         PlayerPrefs.SetInt("GoalCurrentLevel", 2);
         PlayerPrefs.SetInt("GoalCount", 4);
         host.Do("press ReplayButtonClick", "wait 0.02", "press DestroyGameObjects", "wait 0.02");
-        Assert.Equal(3, PlayerPrefs.GetInt("GoalCurrentLevel"));
+        Assert.Equal("level 3 count 0/5 continues 1", Play.Goal());
 
         // Stands for five hints used in this same scene.
         PlayerPrefs.SetInt("GoalCount", 5);
         host.Run("wait 1");
-        Assert.Equal(3, PlayerPrefs.GetInt("GoalCurrentLevel"));
-        Assert.Equal(1, PlayerPrefs.GetInt("ContinueCount"));
+        Assert.Equal("level 3 count 5/5 continues 1", Play.Goal());
 
         host.Do("press ReplayButtonClick", "wait 0.02");
-        Assert.Equal(4, PlayerPrefs.GetInt("GoalCurrentLevel"));
-        Assert.Equal(2, PlayerPrefs.GetInt("ContinueCount"));
+        Assert.Equal("level 4 count 0/5 continues 2", Play.Goal());
     }
 }

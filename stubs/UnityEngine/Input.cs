@@ -75,9 +75,9 @@ namespace UnityEngine
     /// </summary>
     public class Camera : Behaviour
     {
-        public float orthographicSize = 5;
-        public int pixelWidth = 1280;
-        public int pixelHeight = 720;
+        public float orthographicSize;
+        public int pixelWidth;
+        public int pixelHeight;
 
         public static Camera main
         {
