@@ -149,7 +149,10 @@ public class Host
 
     void UiText(string field, string name)
     {
-        fields[field] = Place(name, 0, 0).AddComponent<Text>();
+        if (Reads(field))
+        {
+            fields[field] = Place(name, 0, 0).AddComponent<Text>();
+        }
     }
 
     void Panel(string field, string name, params string[] textFields)
