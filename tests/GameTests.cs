@@ -99,7 +99,7 @@ public class GameTests
         Host host = Play.Start(1, 3);
         host.Park("C2", 0, 0);
         host.Park("C3", 0.9f, 0);
-        Assert.Equal("OF", Play.Letter("C2") + Play.Letter("C3"));
+        Assert.Equal("OF", Play.Letters("C2", "C3"));
         host.Flick("C3");
 
         string screen = host.Show();
@@ -168,7 +168,7 @@ public class GameTests
         Assert.DoesNotContain("Hint Canvas", host.Show());
 
         host.Arrive("C4");
-        Assert.Equal("DAB", Play.Letter("C2") + Play.Letter("C3") + Play.Letter("C4"));
+        Assert.Equal("DAB", Play.Letters("C2", "C3", "C4"));
         host.Run("press hintClick");
         Assert.Contains("Bad", Play.Lines("Hint Canvas"));
         Assert.DoesNotContain("Dad", Play.Lines("Hint Canvas"));

@@ -62,6 +62,11 @@ public static class Play
         return GameObject.Find(ball).GetComponent<TextMesh>().text;
     }
 
+    public static string Letters(params string[] balls)
+    {
+        return string.Concat(balls.Select(Letter));
+    }
+
     public static Color ColorOf(string ball)
     {
         return GameObject.Find(ball).GetComponent<SpriteRenderer>().color;

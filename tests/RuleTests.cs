@@ -49,7 +49,7 @@ public class RuleTests
         host.Park("C3", -1.1f, 2);
         host.Park("C4", -2, -2);
         host.Park("C5", -1.1f, -2);
-        Assert.Equal("DABN", string.Concat(new[] { "C2", "C3", "C4", "C5" }.Select(Play.Letter)));
+        Assert.Equal("DABN", Play.Letters("C2", "C3", "C4", "C5"));
         host.Flick("C5");
         Assert.Contains("Score: -10  Word:  ", host.Show());
         Assert.Contains("popup Score Popup: -10", host.Show());
@@ -69,7 +69,7 @@ public class RuleTests
         host.Park("C4", -1.1f, 2);
         host.Park("C5", 3, 3);
         host.Park("C6", -1.1f, -2);
-        Assert.Equal("??DAB", string.Concat(new[] { "C2", "C3", "C4", "C5", "C6" }.Select(Play.Letter)));
+        Assert.Equal("??DAB", Play.Letters("C2", "C3", "C4", "C5", "C6"));
 
         host.Flick("C4");
         Assert.Contains("Score: 10  Word: AD", host.Show());
@@ -87,7 +87,7 @@ public class RuleTests
         host.Park("C5", 0.6f, 0);
         host.Park("C6", -0.3f, 0);
         host.Park("C7", -1.2f, 0);
-        Assert.Equal("DNUOBA", string.Concat(CreateCharacters.wordList.Single().Select(Play.Letter)));
+        Assert.Equal("DNUOBA", Play.Letters(CreateCharacters.wordList.Single().ToArray()));
         host.Flick("C2");
 
         string screen = host.Show();
