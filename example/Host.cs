@@ -1,6 +1,6 @@
 // The host's part of the engine: builds the scene in code as the scene file would hold it (the
 // camera with the scene's script, the template ball C1, borders, labels, canvases and popups),
-// runs frames of 0.02 s, feeds the touch and the button presses, and prints what the screen
+// runs its first frame, then frames of 0.02 s, feeds the touch and the button presses, and prints what the screen
 // would show. Both scripts use the same field names, so one builder serves both scenes.
 using System;
 using System.Collections.Generic;
@@ -110,6 +110,7 @@ public class Host
                 field.SetValue(script, value);
             }
         }
+        Frame(TouchPhase.Stationary, Vector2.zero);
     }
 
     /// <summary>
@@ -213,7 +214,7 @@ public class Host
                 {
                     output.WriteLine("no button " + words[1]);
                 }
-                LoadRequestedLevel();
+                Frame(TouchPhase.Stationary, finger ?? Vector2.zero);
                 break;
             case "show":
                 output.Write(Show());

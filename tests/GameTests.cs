@@ -132,7 +132,7 @@ public class GameTests
         Host host = Play.Start(1, 7);
         host.Park("C2", 0, 0);
         host.Arrive("C8");
-        host.Do("press DestroyGameObjects", "wait 0.04");
+        host.Do("press DestroyGameObjects", "wait 0.02");
 
         string[] left = GameObject.FindGameObjectsWithTag("Character").Select(b => b.name).ToArray();
         Assert.Equal(new[] { "C1", "C2", "C8" }, left);
@@ -222,11 +222,12 @@ public class GameTests
     {
         Host host = Play.Start(1, 7);
         PlayerPrefs.SetInt("GoalCurrentLevel", 2);
-        host.Do("press ReplayButtonClick", "wait 0.02");
-        host.Do("press DestroyGameObjects", "press DestroyGameObjects", "press DestroyGameObjects", "wait 0.02");
+        PlayerPrefs.SetInt("GoalCountTarget", 5);
+        host.Run("press ReplayButtonClick");
+        host.Do("press DestroyGameObjects", "press DestroyGameObjects", "press DestroyGameObjects");
         Assert.Equal("level 2 count 3/5 continues 0", Play.Goal());
 
-        host.Do("press ReplayButtonClick", "wait 0.02", "press DestroyGameObjects", "press DestroyGameObjects", "wait 0.02");
+        host.Do("press ReplayButtonClick", "press DestroyGameObjects", "press DestroyGameObjects");
         Assert.Equal("level 3 count 0/5 continues 1", Play.Goal());
         Assert.Contains("canvas Goal Popup Canvas: Use 5 Sweeps Completed", host.Show());
     }
@@ -250,11 +251,13 @@ public class GameTests
         Host host = Play.Start(1, 7);
         host.Park("C2", 0, 0);
         MonoBehaviour first = host.script;
-        host.Run("press ReplayButtonClick");
+        GameObject parked = GameObject.Find("C2");
+        host.Do("press SlowMotionClick", "press ReplayButtonClick");
         Assert.NotSame(first, host.script);
-        Assert.Null(GameObject.Find("C2"));
+        Assert.True(parked == null);
         Assert.Empty(Play.Words());
-        Assert.Equal(1, Time.timeScale);
+        // Back to 1 from slow motion, and 0.01 more for the ball that enters in the new scene's first frame.
+        Assert.Equal(1.01f, Time.timeScale);
 
         host.Run("press MenuButtonClick");
         Assert.True(host.ended);

@@ -26,7 +26,6 @@ public static class Play
         UnityEngine.Random.InitState(seed);
         System.Console.SetOut(TextWriter.Null);
         Host host = new Host(scene, TextWriter.Null);
-        host.Run("wait 0.02");
         return host;
     }
 

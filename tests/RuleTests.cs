@@ -110,7 +110,7 @@ public class RuleTests
         Assert.DoesNotContain("canvas", host.Show());
         string next = "C" + (((CreateCharacters)host.script).newCharactersCount + 1);
         host.Arrive(next);
-        host.Do("press DestroyGameObjects", "wait 0.02");
+        host.Run("press DestroyGameObjects");
         Assert.NotEqual("?", Play.Letter(next));
         Assert.Contains("slow motion X0  sweep X0  ? X0  hint X0", host.Show());
     }
@@ -135,8 +135,9 @@ public class RuleTests
     {
         Host host = Play.Start(1, 7);
         PlayerPrefs.SetInt("GoalCurrentLevel", 2);
+        PlayerPrefs.SetInt("GoalCountTarget", 5);
         PlayerPrefs.SetInt("GoalCount", 4);
-        host.Do("press ReplayButtonClick", "wait 0.02", "press DestroyGameObjects", "wait 0.02");
+        host.Do("press ReplayButtonClick", "press DestroyGameObjects");
         Assert.Equal("level 3 count 0/5 continues 1", Play.Goal());
 
         // Stands for five hints used in this same scene.
@@ -144,7 +145,7 @@ public class RuleTests
         host.Run("wait 1");
         Assert.Equal("level 3 count 5/5 continues 1", Play.Goal());
 
-        host.Do("press ReplayButtonClick", "wait 0.02");
+        host.Run("press ReplayButtonClick");
         Assert.Equal("level 4 count 0/5 continues 2", Play.Goal());
     }
 }

@@ -81,7 +81,6 @@ public class TutorialTests
         Assert.Equal(2, host.scene);
         Assert.NotSame(lesson, host.script);
         Assert.Empty(Play.Words());
-        host.Run("wait 0.02");
         Assert.Contains("Welcome", Rules());
     }
 
