@@ -1,7 +1,8 @@
 // The host's part of the engine: builds the scene in code as the scene file would hold it (the
 // camera with the scene's script, the template ball C1, borders, labels, canvases and popups),
-// runs its first frame, then frames of 0.02 s, feeds the touch and the button presses, and prints what the screen
-// would show. Both scripts use the same field names, so one builder serves both scenes.
+// runs its first frame, then frames of 0.02 s, feeds the touch and the button presses, and prints
+// what the screen would show. Both scripts use the same field names, so one builder serves both
+// scenes.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
