@@ -51,6 +51,7 @@ public class CreateCharacters : MonoBehaviour {
     float swipeSpeed;
     float currentTimeScale = 1.0f;
     float currentTimeScaleHint = 1.0f;
+    IEnumerator hintCountDown;
     float currentTimeScaleBackButton = 1.0f;
     float currentTimeScaleGameOver = 1.0f;
     public GameObject touchPointer;
@@ -688,6 +689,8 @@ public class CreateCharacters : MonoBehaviour {
                         }
                         if (findFlag) { break; }
                     }
+                    // A held ball whose word has scored is in no group, and nothing follows the finger.
+                    if (!findFlag) { return; }
                     rb = GameObject.Find("C" + tempClickedCharacter).GetComponent<Rigidbody2D>();
                     deltaPos = new Vector2(pos.x - rb.transform.position.x, pos.y - rb.transform.position.y);
                     for (int i = 0; i < wordList[tempIndex].Count; i++)
@@ -1375,14 +1378,13 @@ public class CreateCharacters : MonoBehaviour {
             audioSource.PlayOneShot(powerUpAudio, (1.0f) * audioOn);
             StartCoroutine(powerUpPopUpDisplay());
 
-            // The charge count is kept only in the label text "X<digit>", and is read back by
-            // subtracting '0' from the second character. This only works for values 0 through 9.
-            // Anything from 10 upwards is misread on the next click.
-            int variableValue = starCharacterCount.GetComponent<TextMesh>().text[1] - 48;
+            // The charge count is kept only in the label text "X<count>", and is read back from the
+            // characters after the X.
+            int variableValue = int.Parse(starCharacterCount.GetComponent<TextMesh>().text.Substring(1));
             starCharacterCount.GetComponent<TextMesh>().text = "X" + (variableValue + 1);
-            variableValue = slowMotionCount.GetComponent<TextMesh>().text[1] - 48;
+            variableValue = int.Parse(slowMotionCount.GetComponent<TextMesh>().text.Substring(1));
             slowMotionCount.GetComponent<TextMesh>().text = "X" + (variableValue + 1);
-            variableValue = removeObjectsCount.GetComponent<TextMesh>().text[1] - 48;
+            variableValue = int.Parse(removeObjectsCount.GetComponent<TextMesh>().text.Substring(1));
             removeObjectsCount.GetComponent<TextMesh>().text = "X" + (variableValue + 1);
         }
     }
@@ -1423,7 +1425,7 @@ public class CreateCharacters : MonoBehaviour {
     /// <summary>
     /// Counts down in real time because the hint sets timeScale to 0, which would stall
     /// WaitForSeconds. When the count ends, it calls hintClick to close the hint if it is still
-    /// open.
+    /// open. A hint closed before that stops the count.
     /// </summary>
     IEnumerator countDownTimerDisplay(int timerValue)
     {
@@ -1464,8 +1466,8 @@ public class CreateCharacters : MonoBehaviour {
     public void SlowMotionClick()
     {
 
-        // Reads the charge count from the label, so it is limited to a single digit.
-        int variableValue = slowMotionCount.GetComponent<TextMesh>().text[1] - 48;
+        // Reads the charge count from the label.
+        int variableValue = int.Parse(slowMotionCount.GetComponent<TextMesh>().text.Substring(1));
         if (variableValue > 0 && Time.timeScale >= 1.0f)
         {
             audioSource.PlayOneShot(powerClickAudio, (1.0f) * audioOn);
@@ -1488,7 +1490,7 @@ public class CreateCharacters : MonoBehaviour {
     public void DestroyGameObjects()
     {
 
-        int variableValue = removeObjectsCount.GetComponent<TextMesh>().text[1] - 48;
+        int variableValue = int.Parse(removeObjectsCount.GetComponent<TextMesh>().text.Substring(1));
         if (variableValue > 0)
         {
             audioSource.PlayOneShot(powerClickAudio, (1.0f) * audioOn);
@@ -1537,7 +1539,7 @@ public class CreateCharacters : MonoBehaviour {
     /// </summary>
     public void StarCharacterClick()
     {
-        int variableValue = starCharacterCount.GetComponent<TextMesh>().text[1] - 48;
+        int variableValue = int.Parse(starCharacterCount.GetComponent<TextMesh>().text.Substring(1));
         if (variableValue > 0 && !starCharacter)
         {
             if (PlayerPrefs.GetInt("GoalCurrentLevel") == 4)
@@ -1570,11 +1572,12 @@ public class CreateCharacters : MonoBehaviour {
     /// <summary>
     /// Opens or closes the hint overlay. Opening costs one hint and freezes time. It then lists up
     /// to about 100 dictionary words that can be spelled from the balls on screen, using each
-    /// letter no more often than it appears. While the game is over, only closing happens here.
+    /// letter no more often than it appears. A press while the hint is open closes it. While the
+    /// game is over, nothing happens here.
     /// </summary>
     public void hintClick()
     {
-        int variableValue = hintCount.GetComponent<TextMesh>().text[1] - 48;
+        int variableValue = int.Parse(hintCount.GetComponent<TextMesh>().text.Substring(1));
         if (!hintCanvasActive && variableValue > 0 && !gameOverFlag)
         {
             int count = 0;
@@ -1668,15 +1671,17 @@ public class CreateCharacters : MonoBehaviour {
             hintCanvasActive = true;
             hintCanvas.GetComponent<Canvas>().enabled = true;
             // Closes the hint automatically after 9 real seconds.
-            StartCoroutine(countDownTimerDisplay(9));
+            hintCountDown = countDownTimerDisplay(9);
+            StartCoroutine(hintCountDown);
 
         }
-        else if (!gameOverFlag)
+        else if (hintCanvasActive && !gameOverFlag)
         {
             hintCanvasActive = false;
             hintCanvas.GetComponent<Canvas>().enabled = false;
             Time.timeScale = currentTimeScaleHint;
             countDownTimer.SetActive(false);
+            StopCoroutine(hintCountDown);
         }
 
 
@@ -1684,12 +1689,13 @@ public class CreateCharacters : MonoBehaviour {
     }
 
     /// <summary>
-    /// Same as hintClick, but used from game over. It shows no countdown and ignores gameOverFlag,
-    /// so it can still open and close the overlay after the game has ended.
+    /// Same as hintClick, but used from game over. It shows no countdown and does not check
+    /// gameOverFlag to open, so it can still open and close the overlay after the game has ended.
+    /// Closing it then leaves time stopped.
     /// </summary>
     public void hintClickGameOver()
     {
-        int variableValue = hintCount.GetComponent<TextMesh>().text[1] - 48;
+        int variableValue = int.Parse(hintCount.GetComponent<TextMesh>().text.Substring(1));
         if (!hintCanvasActive && variableValue > 0)
         {
             int count = 0;
@@ -1774,7 +1780,7 @@ public class CreateCharacters : MonoBehaviour {
         {
             hintCanvasActive = false;
             hintCanvas.GetComponent<Canvas>().enabled = false;
-            Time.timeScale = currentTimeScaleHint;
+            Time.timeScale = gameOverFlag ? 0 : currentTimeScaleHint;
             countDownTimer.SetActive(false);
         }
 
@@ -1828,7 +1834,7 @@ public class CreateCharacters : MonoBehaviour {
 
             // A free hint is added here so that hintClickGameOver always has a charge to spend
             // when it shows the list of viable words.
-            int variableValue = hintCount.GetComponent<TextMesh>().text[1] - 48;
+            int variableValue = int.Parse(hintCount.GetComponent<TextMesh>().text.Substring(1));
             hintCount.GetComponent<TextMesh>().text = "X" + (variableValue + 1);
 
             gameOverFlag = true;
@@ -1868,8 +1874,7 @@ public class CreateCharacters : MonoBehaviour {
             }
             goalsCanvas.GetComponent<Canvas>().enabled = true;
             goalsLevelTitle.text = "Level " + PlayerPrefs.GetInt("GoalCurrentLevel");
-            // GoalCurrentLevel indexes goalsStrings, which has 20 entries. A level above 19 would
-            // throw.
+            // GoalCurrentLevel indexes goalsStrings: levels 0 to 19, and 20 once all are completed.
             goalsText.text = goalsStrings[PlayerPrefs.GetInt("GoalCurrentLevel")];
             if (PlayerPrefs.GetInt("GoalCountTarget") > 0)
             {
@@ -2017,7 +2022,8 @@ public class CreateCharacters : MonoBehaviour {
 
     /// <summary>
     /// Goal text and popup lists are indexed by GoalCurrentLevel 0 to 19. Their order has to match
-    /// the cases in checkIfGoalIsAchieved and loadGoalCountTarget.
+    /// the cases in checkIfGoalIsAchieved and loadGoalCountTarget. The goal text has one more
+    /// entry, for level 20, which completing level 19 reaches.
     /// </summary>
     private void loadGoals()
     {
@@ -2045,6 +2051,7 @@ public class CreateCharacters : MonoBehaviour {
         goalsStrings.Add("Create Fifty 5 letter words\n\nReward: 10 Continues");
         goalsStrings.Add("Create 50 words using Double Word Characters(Green Balls)\n\nReward: 5 Continues");
         goalsStrings.Add("Score 10000 points in One Game\n\nReward: 20 Continues");
+        goalsStrings.Add("All Goals Completed");
 
 
         //popup

@@ -76,6 +76,7 @@ public class CreateCharactersDemo : MonoBehaviour {
 	/// Time scale to restore when the hint canvas closes.
 	/// </summary>
 	float currentTimeScaleHint = 1.0f;
+	IEnumerator hintCountDown;
 	float swipeSpeed;
 	public GameObject touchPointer;
 	public GameObject wordTextDisplay;
@@ -967,6 +968,9 @@ public class CreateCharactersDemo : MonoBehaviour {
 					if (characterPresentInList)
 						break;
 				}
+				// A held ball whose word has scored is in no group, and nothing follows the finger.
+				if (!characterPresentInList)
+					return;
 				rb = GameObject.Find ("C" + tempClickedCharacter).GetComponent<Rigidbody2D> ();
 				deltaPos = new Vector2 (tempTouchPos.x - rb.transform.position.x, tempTouchPos.y - rb.transform.position.y);
 				for (int j3 = 0; j3 < CreateCharacters.wordList[tempIndex].Count; j3++) {
@@ -1408,7 +1412,7 @@ public class CreateCharactersDemo : MonoBehaviour {
 
 	/// <summary>
 	/// Counts down in real time because the hint pauses the game. When it ends, calling hintClick
-	/// again closes the hint.
+	/// again closes the hint. A hint closed before that stops the count.
 	/// </summary>
 	IEnumerator countDownTimerDisplay(int timerValue){
 		if (timerValue > 0) {
@@ -1669,12 +1673,14 @@ public class CreateCharactersDemo : MonoBehaviour {
 
 			hintCanvasActive = true;
 			hintCanvas.GetComponent<Canvas> ().enabled = true;
-			StartCoroutine (countDownTimerDisplay(9));
-		} else {
+			hintCountDown = countDownTimerDisplay(9);
+			StartCoroutine (hintCountDown);
+		} else if (hintCanvasActive) {
 			hintCanvasActive = false;
 			hintCanvas.GetComponent<Canvas> ().enabled = false;
 			Time.timeScale = currentTimeScaleHint;
 			countDownTimer.SetActive (false);
+			StopCoroutine (hintCountDown);
 		}
 	}
 

@@ -176,6 +176,11 @@ public class GameTests
         Assert.Equal(1.03f, Time.timeScale);
         Assert.DoesNotContain("Hint Canvas", host.Show());
         Assert.Contains("hint X1", host.Show());
+
+        // With no charge left and no hint open, a press leaves slow motion running.
+        host.Do("press hintClick", "press hintClick", "press SlowMotionClick", "press hintClick");
+        Assert.Equal(0.2f, Time.timeScale);
+        Assert.Contains("hint X0", host.Show());
     }
 
     [Fact]
@@ -192,6 +197,12 @@ public class GameTests
         Assert.Contains("canvas Goals Canvas: Level 0 | Score 50 points in One Game", screen);
         Assert.DoesNotContain("Continue Canvas", screen);
         Assert.DoesNotContain("Continue Count", screen);
+
+        // Closing the viable words keeps the game stopped.
+        host.Do("press hintClickGameOver", "wait 1");
+        Assert.Equal(0, Time.timeScale);
+        Assert.DoesNotContain("Hint Canvas", host.Show());
+        Assert.Contains("canvas Score Display Canvas: Game Over", host.Show());
     }
 
     [Fact]
@@ -243,6 +254,12 @@ public class GameTests
 
         host.Run("press checkBackButtonPressAndroid");
         Assert.DoesNotContain("canvas", host.Show());
+
+        // Completing goal 19 stores level 20.
+        PlayerPrefs.SetInt("GoalCurrentLevel", 20);
+        host.Run("press checkBackButtonPressAndroid");
+        Assert.Contains("canvas Goals Canvas: Level 20 | All Goals Completed", host.Show());
+        Assert.Empty(Engine.errors);
     }
 
     [Fact]

@@ -88,11 +88,15 @@ public class RuleTests
         host.Park("C6", -0.3f, 0);
         host.Park("C7", -1.2f, 0);
         Assert.Equal("DNUOBA", Play.Letters(CreateCharacters.wordList.Single().ToArray()));
+        // Stands for six sweeps earned before.
+        GameObject.Find("Sweep Count").GetComponent<TextMesh>().text = "X9";
         host.Flick("C2");
 
         string screen = host.Show();
         Assert.Contains("Score: 300  Word: ABOUND", screen);
-        Assert.Contains("slow motion X4  sweep X4  ? X4  hint X3", screen);
+        Assert.Contains("slow motion X4  sweep X10  ? X4  hint X3", screen);
+        host.Run("press DestroyGameObjects");
+        Assert.Contains("sweep X9", host.Show());
     }
 
     [Fact]
