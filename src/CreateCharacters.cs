@@ -1380,12 +1380,12 @@ public class CreateCharacters : MonoBehaviour {
 
             // The charge count is kept only in the label text "X<count>", and is read back from the
             // characters after the X.
-            int variableValue = int.Parse(starCharacterCount.GetComponent<TextMesh>().text.Substring(1));
-            starCharacterCount.GetComponent<TextMesh>().text = "X" + (variableValue + 1);
-            variableValue = int.Parse(slowMotionCount.GetComponent<TextMesh>().text.Substring(1));
-            slowMotionCount.GetComponent<TextMesh>().text = "X" + (variableValue + 1);
-            variableValue = int.Parse(removeObjectsCount.GetComponent<TextMesh>().text.Substring(1));
-            removeObjectsCount.GetComponent<TextMesh>().text = "X" + (variableValue + 1);
+            int chargeCount = int.Parse(starCharacterCount.GetComponent<TextMesh>().text.Substring(1));
+            starCharacterCount.GetComponent<TextMesh>().text = "X" + (chargeCount + 1);
+            chargeCount = int.Parse(slowMotionCount.GetComponent<TextMesh>().text.Substring(1));
+            slowMotionCount.GetComponent<TextMesh>().text = "X" + (chargeCount + 1);
+            chargeCount = int.Parse(removeObjectsCount.GetComponent<TextMesh>().text.Substring(1));
+            removeObjectsCount.GetComponent<TextMesh>().text = "X" + (chargeCount + 1);
         }
     }
 
@@ -1467,15 +1467,15 @@ public class CreateCharacters : MonoBehaviour {
     {
 
         // Reads the charge count from the label.
-        int variableValue = int.Parse(slowMotionCount.GetComponent<TextMesh>().text.Substring(1));
-        if (variableValue > 0 && Time.timeScale >= 1.0f)
+        int chargeCount = int.Parse(slowMotionCount.GetComponent<TextMesh>().text.Substring(1));
+        if (chargeCount > 0 && Time.timeScale >= 1.0f)
         {
             audioSource.PlayOneShot(powerClickAudio, (1.0f) * audioOn);
             audioSource.pitch = 0.8f;
             slowMotionStartTime = Time.time;
             currentTimeScale = Time.timeScale;
             Time.timeScale = 0.2f;
-            slowMotionCount.GetComponent<TextMesh>().text = "X" + (variableValue - 1);
+            slowMotionCount.GetComponent<TextMesh>().text = "X" + (chargeCount - 1);
             if (PlayerPrefs.GetInt("GoalCurrentLevel") == 1)
             {
                 PlayerPrefs.SetInt("GoalCount", PlayerPrefs.GetInt("GoalCount") + 1);
@@ -1490,12 +1490,12 @@ public class CreateCharacters : MonoBehaviour {
     public void DestroyGameObjects()
     {
 
-        int variableValue = int.Parse(removeObjectsCount.GetComponent<TextMesh>().text.Substring(1));
-        if (variableValue > 0)
+        int chargeCount = int.Parse(removeObjectsCount.GetComponent<TextMesh>().text.Substring(1));
+        if (chargeCount > 0)
         {
             audioSource.PlayOneShot(powerClickAudio, (1.0f) * audioOn);
 
-            removeObjectsCount.GetComponent<TextMesh>().text = "X" + (variableValue - 1);
+            removeObjectsCount.GetComponent<TextMesh>().text = "X" + (chargeCount - 1);
             if (PlayerPrefs.GetInt("GoalCurrentLevel") == 2)
             {
                 PlayerPrefs.SetInt("GoalCount", PlayerPrefs.GetInt("GoalCount") + 1);
@@ -1539,8 +1539,8 @@ public class CreateCharacters : MonoBehaviour {
     /// </summary>
     public void StarCharacterClick()
     {
-        int variableValue = int.Parse(starCharacterCount.GetComponent<TextMesh>().text.Substring(1));
-        if (variableValue > 0 && !starCharacter)
+        int chargeCount = int.Parse(starCharacterCount.GetComponent<TextMesh>().text.Substring(1));
+        if (chargeCount > 0 && !starCharacter)
         {
             if (PlayerPrefs.GetInt("GoalCurrentLevel") == 4)
             {
@@ -1548,7 +1548,7 @@ public class CreateCharacters : MonoBehaviour {
             }
             audioSource.PlayOneShot(powerClickAudio, (1.0f) * audioOn);
             starCharacter = true;
-            starCharacterCount.GetComponent<TextMesh>().text = "X" + (variableValue - 1);
+            starCharacterCount.GetComponent<TextMesh>().text = "X" + (chargeCount - 1);
         }
     }
 
@@ -1577,8 +1577,8 @@ public class CreateCharacters : MonoBehaviour {
     /// </summary>
     public void hintClick()
     {
-        int variableValue = int.Parse(hintCount.GetComponent<TextMesh>().text.Substring(1));
-        if (!hintCanvasActive && variableValue > 0 && !gameOverFlag)
+        int chargeCount = int.Parse(hintCount.GetComponent<TextMesh>().text.Substring(1));
+        if (!hintCanvasActive && chargeCount > 0 && !gameOverFlag)
         {
             int count = 0;
             hintTitleText.text = "Hint";
@@ -1588,7 +1588,7 @@ public class CreateCharacters : MonoBehaviour {
                 PlayerPrefs.SetInt("GoalCount", PlayerPrefs.GetInt("GoalCount") + 1);
             }
             currentTimeScaleHint = Time.timeScale;
-            hintCount.GetComponent<TextMesh>().text = "X" + (variableValue - 1);
+            hintCount.GetComponent<TextMesh>().text = "X" + (chargeCount - 1);
             Time.timeScale = 0;
             hintText.text = "\n";
             char[] presentCharacters = new char[200];
@@ -1695,13 +1695,13 @@ public class CreateCharacters : MonoBehaviour {
     /// </summary>
     public void hintClickGameOver()
     {
-        int variableValue = int.Parse(hintCount.GetComponent<TextMesh>().text.Substring(1));
-        if (!hintCanvasActive && variableValue > 0)
+        int chargeCount = int.Parse(hintCount.GetComponent<TextMesh>().text.Substring(1));
+        if (!hintCanvasActive && chargeCount > 0)
         {
             int count = 0;
             audioSource.PlayOneShot(powerClickAudio, (1.0f) * audioOn);
             currentTimeScaleHint = Time.timeScale;
-            hintCount.GetComponent<TextMesh>().text = "X" + (variableValue - 1);
+            hintCount.GetComponent<TextMesh>().text = "X" + (chargeCount - 1);
             Time.timeScale = 0;
             hintText.text = "\n";
             char[] presentCharacters = new char[200];
@@ -1834,8 +1834,8 @@ public class CreateCharacters : MonoBehaviour {
 
             // A free hint is added here so that hintClickGameOver always has a charge to spend
             // when it shows the list of viable words.
-            int variableValue = int.Parse(hintCount.GetComponent<TextMesh>().text.Substring(1));
-            hintCount.GetComponent<TextMesh>().text = "X" + (variableValue + 1);
+            int chargeCount = int.Parse(hintCount.GetComponent<TextMesh>().text.Substring(1));
+            hintCount.GetComponent<TextMesh>().text = "X" + (chargeCount + 1);
 
             gameOverFlag = true;
 

@@ -1372,15 +1372,14 @@ public class CreateCharactersDemo : MonoBehaviour {
 			powerIncreaseAtScore = powerIncreaseAtScore + 300;
 			audioSource.PlayOneShot (powerUpAudio, 1.0f * audioOn);
 			StartCoroutine (powerUpPopUpDisplay ());
-			int scoreCurrentInt;
 			// The counter text is "X" plus a digit. Subtracting 48 ('0') gives that digit, and
 			// only that single character is read.
-			scoreCurrentInt = starCharacterCount.GetComponent <TextMesh> ().text [1] - 48;
-			starCharacterCount.GetComponent <TextMesh> ().text = "X" + (scoreCurrentInt + 1);
-			scoreCurrentInt = slowMotionCount.GetComponent <TextMesh> ().text [1] - 48;
-			slowMotionCount.GetComponent <TextMesh> ().text = "X" + (scoreCurrentInt + 1);
-			scoreCurrentInt = removeObjectsCount.GetComponent <TextMesh> ().text [1] - 48;
-			removeObjectsCount.GetComponent <TextMesh> ().text = "X" + (scoreCurrentInt + 1);
+			int chargeCount = starCharacterCount.GetComponent <TextMesh> ().text [1] - 48;
+			starCharacterCount.GetComponent <TextMesh> ().text = "X" + (chargeCount + 1);
+			chargeCount = slowMotionCount.GetComponent <TextMesh> ().text [1] - 48;
+			slowMotionCount.GetComponent <TextMesh> ().text = "X" + (chargeCount + 1);
+			chargeCount = removeObjectsCount.GetComponent <TextMesh> ().text [1] - 48;
+			removeObjectsCount.GetComponent <TextMesh> ().text = "X" + (chargeCount + 1);
 		}
 	}
 
@@ -1447,18 +1446,17 @@ public class CreateCharactersDemo : MonoBehaviour {
 			StartCoroutine (waitForSomeTimeSlowMotion (6));
 		}
 
-		int scoreCurrentInt;
-		scoreCurrentInt = slowMotionCount.GetComponent <TextMesh> ().text [1] - 48;
+		int chargeCount = slowMotionCount.GetComponent <TextMesh> ().text [1] - 48;
 
 		// Slow motion needs a charge and full speed, so it cannot stack or start during a pause.
 		// Scale 0.2 runs the game at one fifth speed.
-		if (scoreCurrentInt > 0 && Time.timeScale >= 1.0f){
+		if (chargeCount > 0 && Time.timeScale >= 1.0f){
 			audioSource.PlayOneShot (powerClickAudio, 1.0f * audioOn);
 			audioSource.pitch = 0.8f;
 			slowMotionStartTime = Time.time;
 			currentTimeScale = Time.timeScale;
 			Time.timeScale = 0.2f;
-			slowMotionCount.GetComponent <TextMesh> ().text = "X" + (scoreCurrentInt - 1);
+			slowMotionCount.GetComponent <TextMesh> ().text = "X" + (chargeCount - 1);
 
 		}
 	}
@@ -1551,11 +1549,10 @@ public class CreateCharactersDemo : MonoBehaviour {
 			removeObjectsArrow.SetActive (false);
 			StartCoroutine (waitForSomeTimeRemoveObjects (2));
 		}
-		int scoreCurrentInt;
-		scoreCurrentInt = removeObjectsCount.GetComponent <TextMesh> ().text [1] - 48;
-		if (scoreCurrentInt > 0) {
+		int chargeCount = removeObjectsCount.GetComponent <TextMesh> ().text [1] - 48;
+		if (chargeCount > 0) {
 			audioSource.PlayOneShot (powerClickAudio, 1.0f * audioOn);
-			removeObjectsCount.GetComponent <TextMesh> ().text = "X" + (scoreCurrentInt - 1);
+			removeObjectsCount.GetComponent <TextMesh> ().text = "X" + (chargeCount - 1);
 			GameObject[] deleteCharacters;
 			deleteCharacters = GameObject.FindGameObjectsWithTag ("Character");
 			bool characterInWordList = false;
@@ -1594,12 +1591,11 @@ public class CreateCharactersDemo : MonoBehaviour {
 			StartCoroutine (waitForSomeTimeStarCharacter (5));
 		}
 
-		int scoreCurrentInt;
-		scoreCurrentInt = starCharacterCount.GetComponent <TextMesh> ().text [1] - 48;
-		if (scoreCurrentInt > 0 && starCharacter != true) {
+		int chargeCount = starCharacterCount.GetComponent <TextMesh> ().text [1] - 48;
+		if (chargeCount > 0 && starCharacter != true) {
 			audioSource.PlayOneShot (powerClickAudio, 1.0f * audioOn);
 			starCharacter = true;
-			starCharacterCount.GetComponent <TextMesh> ().text = "X" + (scoreCurrentInt - 1);
+			starCharacterCount.GetComponent <TextMesh> ().text = "X" + (chargeCount - 1);
 		}
 	}
 
@@ -1613,13 +1609,12 @@ public class CreateCharactersDemo : MonoBehaviour {
 			StartCoroutine (waitForSomeTimeHint (5));
 		}
 
-		int scoreCurrentInt;
-		scoreCurrentInt = hintCount.GetComponent <TextMesh> ().text [1] - 48;
+		int chargeCount = hintCount.GetComponent <TextMesh> ().text [1] - 48;
 
-		if (!hintCanvasActive && scoreCurrentInt > 0) {
+		if (!hintCanvasActive && chargeCount > 0) {
 			audioSource.PlayOneShot (powerClickAudio, 1.0f * audioOn);
 			currentTimeScaleHint = Time.timeScale;
-			hintCount.GetComponent <TextMesh> ().text = "X" + (scoreCurrentInt - 1);
+			hintCount.GetComponent <TextMesh> ().text = "X" + (chargeCount - 1);
 			Time.timeScale = 0;
 
 			hintText.text = "\n";
