@@ -1136,21 +1136,22 @@ public class CreateCharacters : MonoBehaviour {
         {
             bool charFoundFlag = false;
             // The word is split around the wildcard so that each of 26 letters can be tried in its
-            // place. For "c?t", first is "c" and output is "t", and "cat" matches on the letter a.
-            string first = new string(presentCharacters, 0, wildCardIndex).ToLower();
-            string output = new string(presentCharacters, wildCardIndex + 1, presentCharacters.Length - (wildCardIndex + 1)).ToLower();
+            // place. For "c?t", beforeWildcard is "c" and afterWildcard is "t", and "cat"
+            // matches on the letter a.
+            string beforeWildcard = new string(presentCharacters, 0, wildCardIndex).ToLower();
+            string afterWildcard = new string(presentCharacters, wildCardIndex + 1, presentCharacters.Length - (wildCardIndex + 1)).ToLower();
             String alphabets = "abcdefghijklmnopqrstuvwxyz";
             foreach (char alphabet in alphabets)
             {
-                if (dictionary.ContainsKey(first + alphabet + output))
+                if (dictionary.ContainsKey(beforeWildcard + alphabet + afterWildcard))
                 {
 
-                    Debug.Log(first + alphabet + output + " is Present");
+                    Debug.Log(beforeWildcard + alphabet + afterWildcard + " is Present");
                     updateScoreDisplayVariables(presentCharacters.Length);
                     scoreInt = scoreInt + (presentCharacters.Length * (presentCharacters.Length - 1) * 5 * scoreMultiplier);
                     score.GetComponent<TextMesh>().text = "Score: " + scoreInt;
                     audioSource.PlayOneShot(positiveScoreAudio, (1.0f) * audioOn);
-                    wordTextDisplay.GetComponent<TextMesh>().text = "Word: " + (first + alphabet + output).ToUpper();
+                    wordTextDisplay.GetComponent<TextMesh>().text = "Word: " + (beforeWildcard + alphabet + afterWildcard).ToUpper();
                     StartCoroutine(scorePopupDisplay(presentCharacters.Length * (presentCharacters.Length - 1) * 5 * scoreMultiplier));
 
                     charFoundFlag = true;
@@ -1196,20 +1197,20 @@ public class CreateCharacters : MonoBehaviour {
                 // mirrored: in a 4-letter group, index 1 becomes 4-1-1 = 2.
                 Array.Reverse(presentCharacters);
                 wildCardIndex = presentCharacters.Length - wildCardIndex - 1;
-                first = new string(presentCharacters, 0, wildCardIndex).ToLower();
-                output = new string(presentCharacters, wildCardIndex + 1, presentCharacters.Length - (wildCardIndex + 1)).ToLower();
+                beforeWildcard = new string(presentCharacters, 0, wildCardIndex).ToLower();
+                afterWildcard = new string(presentCharacters, wildCardIndex + 1, presentCharacters.Length - (wildCardIndex + 1)).ToLower();
                 foreach (char alphabet in alphabets)
                 {
-                    if (dictionary.ContainsKey(first + alphabet + output))
+                    if (dictionary.ContainsKey(beforeWildcard + alphabet + afterWildcard))
                     {
 
 
-                        Debug.Log(first + alphabet + output + " is Present");
+                        Debug.Log(beforeWildcard + alphabet + afterWildcard + " is Present");
                         updateScoreDisplayVariables(presentCharacters.Length);
                         scoreInt = scoreInt + (presentCharacters.Length * (presentCharacters.Length - 1) * 5 * scoreMultiplier);
                         score.GetComponent<TextMesh>().text = "Score: " + scoreInt;
                         audioSource.PlayOneShot(positiveScoreAudio, (1.0f) * audioOn);
-                        wordTextDisplay.GetComponent<TextMesh>().text = "Word: " + (first + alphabet + output).ToUpper();
+                        wordTextDisplay.GetComponent<TextMesh>().text = "Word: " + (beforeWildcard + alphabet + afterWildcard).ToUpper();
                         StartCoroutine(scorePopupDisplay(presentCharacters.Length * (presentCharacters.Length - 1) * 5 * scoreMultiplier));
                         charFoundFlag = true;
                         onScreenPresentCharactersCount = onScreenPresentCharactersCount - presentCharacters.Length;

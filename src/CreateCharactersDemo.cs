@@ -1257,14 +1257,14 @@ public class CreateCharactersDemo : MonoBehaviour {
 	void checkifWordisPresent(int wordIndexX){
 		char[] wordHolder = new char[CreateCharacters.wordList[wordIndexX].Count];
 
-		int isNormal = 1;
+		int scoreMultiplier = 1;
 		int wildCharacterIndex = -1;
 		Color spriteColor = new Color(0,0,0,0);
 		for (int i = 0; i < CreateCharacters.wordList [wordIndexX].Count; i++) {
 			spriteColor = GameObject.Find (CreateCharacters.wordList [wordIndexX] [i]).GetComponentInChildren<SpriteRenderer> ().color;
 			// Selected green balls have r = 0.04, which doubles the score.
 			if (spriteColor.r == 0.04f) {
-				isNormal = 2;
+				scoreMultiplier = 2;
 			}
 			wordHolder [i] = GameObject.Find (CreateCharacters.wordList [wordIndexX] [i]).GetComponentInChildren <TextMesh> ().text [0];
 			if (wordHolder [i] == '?') {
@@ -1278,19 +1278,19 @@ public class CreateCharactersDemo : MonoBehaviour {
 		// The wildcard is tried as each of a..z in its position. The first dictionary hit wins.
 		if (wildCharacterIndex >= 0) {
 			bool isPresent = false;
-			string tempString1 = new string (wordHolder, 0, wildCharacterIndex).ToLower ();
-			string tempString2 = new string (wordHolder, wildCharacterIndex + 1, (wordHolder.Length - (wildCharacterIndex + 1))).ToLower ();
-			string tempCharacter = "abcdefghijklmnopqrstuvwxyz";
-			foreach (char tempCharacterInt in tempCharacter) {
-				if (dictionary.ContainsKey (tempString1 + tempCharacterInt + tempString2)) {
-					Debug.Log (tempString1 + tempCharacterInt + tempString2 + " is Present");	
+			string beforeWildcard = new string (wordHolder, 0, wildCharacterIndex).ToLower ();
+			string afterWildcard = new string (wordHolder, wildCharacterIndex + 1, (wordHolder.Length - (wildCharacterIndex + 1))).ToLower ();
+			string alphabets = "abcdefghijklmnopqrstuvwxyz";
+			foreach (char alphabet in alphabets) {
+				if (dictionary.ContainsKey (beforeWildcard + alphabet + afterWildcard)) {
+					Debug.Log (beforeWildcard + alphabet + afterWildcard + " is Present");	
 					// Gain is n × (n − 1) × 5, doubled for green. For example, 4 letters give 4 ×
 					// 3 × 5 = 60, or 120 with green.
-					scoreInt += wordHolder.Length * (wordHolder.Length - 1) * 5 * isNormal;
+					scoreInt += wordHolder.Length * (wordHolder.Length - 1) * 5 * scoreMultiplier;
 					score.GetComponent<TextMesh> ().text = "Score: " + scoreInt;
 					audioSource.PlayOneShot (positiveScoreAudio, 1.0f * audioOn);
-					wordTextDisplay.GetComponent<TextMesh> ().text = "Word: " + (tempString1 + tempCharacterInt + tempString2).ToUpper ();
-					StartCoroutine (scorePopupDisplay (wordHolder.Length * (wordHolder.Length - 1) * 5 * isNormal));
+					wordTextDisplay.GetComponent<TextMesh> ().text = "Word: " + (beforeWildcard + alphabet + afterWildcard).ToUpper ();
+					StartCoroutine (scorePopupDisplay (wordHolder.Length * (wordHolder.Length - 1) * 5 * scoreMultiplier));
 					isPresent = true;
 					break;
 				}
@@ -1302,17 +1302,17 @@ public class CreateCharactersDemo : MonoBehaviour {
 				System.Array.Reverse (wordHolder);
 				wildCharacterIndex = wordHolder.Length - wildCharacterIndex - 1;
 		
-				string tempString3 = new string (wordHolder, 0, wildCharacterIndex).ToLower ();
-				string tempString4 = new string (wordHolder, wildCharacterIndex + 1, (wordHolder.Length - (wildCharacterIndex + 1))).ToLower ();
+				beforeWildcard = new string (wordHolder, 0, wildCharacterIndex).ToLower ();
+				afterWildcard = new string (wordHolder, wildCharacterIndex + 1, (wordHolder.Length - (wildCharacterIndex + 1))).ToLower ();
 
-				foreach (char tempCharacterInt in tempCharacter) {
-					if (dictionary.ContainsKey (tempString3 + tempCharacterInt + tempString4)) {
-						Debug.Log (tempString3 + tempCharacterInt + tempString4 + " is Present");	
-						scoreInt += wordHolder.Length * (wordHolder.Length - 1) * 5 * isNormal;
+				foreach (char alphabet in alphabets) {
+					if (dictionary.ContainsKey (beforeWildcard + alphabet + afterWildcard)) {
+						Debug.Log (beforeWildcard + alphabet + afterWildcard + " is Present");	
+						scoreInt += wordHolder.Length * (wordHolder.Length - 1) * 5 * scoreMultiplier;
 						score.GetComponent<TextMesh> ().text = "Score: " + scoreInt;
 						audioSource.PlayOneShot (positiveScoreAudio, 1.0f * audioOn);
-						wordTextDisplay.GetComponent<TextMesh> ().text = "Word: " + (tempString3 + tempCharacterInt + tempString4).ToUpper ();
-						StartCoroutine (scorePopupDisplay (wordHolder.Length * (wordHolder.Length - 1) * 5 * isNormal));
+						wordTextDisplay.GetComponent<TextMesh> ().text = "Word: " + (beforeWildcard + alphabet + afterWildcard).ToUpper ();
+						StartCoroutine (scorePopupDisplay (wordHolder.Length * (wordHolder.Length - 1) * 5 * scoreMultiplier));
 						isPresent = true;
 						break;
 					}
@@ -1330,38 +1330,38 @@ public class CreateCharactersDemo : MonoBehaviour {
 			}
 		} else {
 			// Without a wildcard, the word is read forwards and then backwards.
-			string tempString1 = new string (wordHolder).ToLower ();
+			string word = new string (wordHolder).ToLower ();
 			System.Array.Reverse(wordHolder);
-			string tempString2 = new string (wordHolder).ToLower ();
+			string reverseWord = new string (wordHolder).ToLower ();
 
-			if (dictionary.ContainsKey (tempString1)) {
-				Debug.Log (tempString1 + " is Present");	
-				scoreInt += wordHolder.Length * (wordHolder.Length - 1) * 5 * isNormal;
+			if (dictionary.ContainsKey (word)) {
+				Debug.Log (word + " is Present");	
+				scoreInt += wordHolder.Length * (wordHolder.Length - 1) * 5 * scoreMultiplier;
 				score.GetComponent<TextMesh> ().text = "Score: " + scoreInt;
 				audioSource.PlayOneShot (positiveScoreAudio, 1.0f * audioOn);
-				wordTextDisplay.GetComponent<TextMesh> ().text = "Word: " + tempString1.ToUpper ();
-				StartCoroutine (scorePopupDisplay (wordHolder.Length * (wordHolder.Length - 1) * 5 * isNormal));
+				wordTextDisplay.GetComponent<TextMesh> ().text = "Word: " + word.ToUpper ();
+				StartCoroutine (scorePopupDisplay (wordHolder.Length * (wordHolder.Length - 1) * 5 * scoreMultiplier));
 
 				//For hosting FUN Requirement
-				if (tutorialPoint == "FLICKLEFT" && tempString1 == "fun") {
+				if (tutorialPoint == "FLICKLEFT" && word == "fun") {
 					tutorialPoint = "INSERTOBJECTS";
 				}
-			} else if (dictionary.ContainsKey (tempString2)) {
-				scoreInt += wordHolder.Length * (wordHolder.Length - 1) * 5 * isNormal;
+			} else if (dictionary.ContainsKey (reverseWord)) {
+				scoreInt += wordHolder.Length * (wordHolder.Length - 1) * 5 * scoreMultiplier;
 				score.GetComponent<TextMesh> ().text = "Score: " + scoreInt;
-				Debug.Log (tempString2 + " is Present");	
+				Debug.Log (reverseWord + " is Present");	
 				audioSource.PlayOneShot (positiveScoreAudio, 1.0f * audioOn);
-				wordTextDisplay.GetComponent<TextMesh> ().text = "Word: " + tempString2.ToUpper ();
-				StartCoroutine (scorePopupDisplay (wordHolder.Length * (wordHolder.Length - 1) * 5 * isNormal));
+				wordTextDisplay.GetComponent<TextMesh> ().text = "Word: " + reverseWord.ToUpper ();
+				StartCoroutine (scorePopupDisplay (wordHolder.Length * (wordHolder.Length - 1) * 5 * scoreMultiplier));
 
 				//For hosting FUN Requirement
-				if (tutorialPoint == "FLICKLEFT" && tempString2 == "fun") {
+				if (tutorialPoint == "FLICKLEFT" && reverseWord == "fun") {
 					tutorialPoint = "INSERTOBJECTS";
 				}
 			} else {
 				scoreInt -= wordHolder.Length * 5;
 				score.GetComponent<TextMesh> ().text = "Score: " + scoreInt;
-				Debug.Log (tempString1 + " is not Present");
+				Debug.Log (word + " is not Present");
 				audioSource.PlayOneShot (negativeScoreAudio, 1.0f * audioOn);
 				StartCoroutine (scorePopupDisplay (-1 * (wordHolder.Length * 5)));
 			}
