@@ -196,7 +196,7 @@ public class CreateCharacters : MonoBehaviour {
         float randomLetterOccurence = UnityEngine.Random.value;
 
         int[] vowelIndex = new int[5] { 0, 4, 8, 14, 20 };
-        bool characterPresentFlag = false;
+        bool letterAccepted = false;
 
         if (randomLetterOccurence < 0.3f)
         {
@@ -209,8 +209,8 @@ public class CreateCharacters : MonoBehaviour {
 
 
         sixRandomCharacters[0] = randomCharacter;
-        characterPresentFlag = false;
-        while (!characterPresentFlag)
+        letterAccepted = false;
+        while (!letterAccepted)
         {
             randomLetterOccurence = UnityEngine.Random.value;
             if (randomLetterOccurence < 0.3f)
@@ -224,11 +224,11 @@ public class CreateCharacters : MonoBehaviour {
             if (sixRandomCharacters[0] != randomCharacter)
             {
                 sixRandomCharacters[1] = randomCharacter;
-                characterPresentFlag = true;
+                letterAccepted = true;
             }
         }
-        characterPresentFlag = false;
-        while (!characterPresentFlag)
+        letterAccepted = false;
+        while (!letterAccepted)
         {
             randomLetterOccurence = UnityEngine.Random.value;
             if (randomLetterOccurence < 0.3f)
@@ -242,11 +242,11 @@ public class CreateCharacters : MonoBehaviour {
             if (sixRandomCharacters[0] != randomCharacter && sixRandomCharacters[1] != randomCharacter)
             {
                 sixRandomCharacters[2] = randomCharacter;
-                characterPresentFlag = true;
+                letterAccepted = true;
             }
         }
-        characterPresentFlag = false;
-        while (!characterPresentFlag)
+        letterAccepted = false;
+        while (!letterAccepted)
         {
             randomLetterOccurence = UnityEngine.Random.value;
             if (randomLetterOccurence < 0.3f)
@@ -260,11 +260,11 @@ public class CreateCharacters : MonoBehaviour {
             if (sixRandomCharacters[0] != randomCharacter && sixRandomCharacters[1] != randomCharacter && sixRandomCharacters[2] != randomCharacter)
             {
                 sixRandomCharacters[3] = randomCharacter;
-                characterPresentFlag = true;
+                letterAccepted = true;
             }
         }
-        characterPresentFlag = false;
-        while (!characterPresentFlag)
+        letterAccepted = false;
+        while (!letterAccepted)
         {
             randomLetterOccurence = UnityEngine.Random.value;
             if (randomLetterOccurence < 0.3f)
@@ -278,11 +278,11 @@ public class CreateCharacters : MonoBehaviour {
             if (sixRandomCharacters[0] != randomCharacter && sixRandomCharacters[1] != randomCharacter && sixRandomCharacters[2] != randomCharacter && sixRandomCharacters[3] != randomCharacter)
             {
                 sixRandomCharacters[4] = randomCharacter;
-                characterPresentFlag = true;
+                letterAccepted = true;
             }
         }
-        characterPresentFlag = false;
-        while (!characterPresentFlag)
+        letterAccepted = false;
+        while (!letterAccepted)
         {
             randomLetterOccurence = UnityEngine.Random.value;
             if (randomLetterOccurence < 0.3f)
@@ -296,7 +296,7 @@ public class CreateCharacters : MonoBehaviour {
             if (sixRandomCharacters[0] != randomCharacter && sixRandomCharacters[1] != randomCharacter && sixRandomCharacters[2] != randomCharacter && sixRandomCharacters[3] != randomCharacter && sixRandomCharacters[4] != randomCharacter)
             {
                 sixRandomCharacters[5] = randomCharacter;
-                characterPresentFlag = true;
+                letterAccepted = true;
             }
         }
         upcomingText.text = sixRandomCharacters[5].ToString() + "\n" + sixRandomCharacters[4] + "\n" + sixRandomCharacters[3]
@@ -343,11 +343,11 @@ public class CreateCharacters : MonoBehaviour {
             }
             if (!starCharacter)
             {
-                bool checkFlag = false;
-                while (!checkFlag)
+                bool letterAccepted = false;
+                while (!letterAccepted)
                 {
                     float randomLetterOccurence = UnityEngine.Random.value;
-                    int vowelCheckCount = 0;
+                    int matchCount = 0;
                     int[] vowelIndex = new int[5] { 0, 4, 8, 14, 20 };
                     if (randomLetterOccurence < 0.3f)
                     {
@@ -362,21 +362,21 @@ public class CreateCharacters : MonoBehaviour {
                     {
                         if (randomCharacter == presentCharacters[j])
                         {
-                            vowelCheckCount = vowelCheckCount + 1;
+                            matchCount = matchCount + 1;
                         }
                     }
                     for (int ind = 0; ind < 6; ind++)
                     {
                         if (randomCharacter == sixRandomCharacters[ind])
                         {
-                            vowelCheckCount = vowelCheckCount + 1;
+                            matchCount = matchCount + 1;
                         }
                     }
                     // A new queue letter is accepted if it is already on screen or queued at most
                     // once. This caps each letter at about two copies.
-                    if (vowelCheckCount < 2)
+                    if (matchCount < 2)
                     {
-                        checkFlag = true;
+                        letterAccepted = true;
                         break;
                     }
                 }

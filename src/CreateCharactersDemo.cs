@@ -325,10 +325,10 @@ public class CreateCharactersDemo : MonoBehaviour {
 
 			// A wildcard spawn neither draws a letter nor advances the queue.
 			if (starCharacter == false) {
-				bool alreadyInList = false;
+				bool letterAccepted = false;
 				int matchCount = 0;
 
-				while (!alreadyInList) {
+				while (!letterAccepted) {
 					matchCount = 0;
 					// 30% of draws pick from the 5 vowels. The rest pick from all 26 letters,
 					// which also include vowels. So a vowel comes out about 0.3 + 0.7 × 5/26 ≈ 44%
@@ -359,7 +359,7 @@ public class CreateCharactersDemo : MonoBehaviour {
 					// A letter is accepted when the scene and the queue hold it at most once in
 					// total.
 					if (matchCount < 2) {
-						alreadyInList = true;
+						letterAccepted = true;
 					}
 				}
 
@@ -1790,7 +1790,7 @@ public class CreateCharactersDemo : MonoBehaviour {
 	void findSixRandomCharacters(){
 		float vowelWeightedRandom = Random.value;
 		int[] vowelArray = {'A' - 65, 'E' - 65, 'I' - 65, 'O' - 65, 'U' - 65 };
-		bool isExecuted = false;
+		bool letterAccepted = false;
 
 		if (vowelWeightedRandom < 0.3f) {
 			randomCharacter = (char)(65 + (vowelArray [Random.Range (0, 5)])); 
@@ -1799,8 +1799,8 @@ public class CreateCharactersDemo : MonoBehaviour {
 		}
 		sixRandomCharacters [0] = 'F';
 
-		isExecuted = false;
-		while (isExecuted == false) {
+		letterAccepted = false;
+		while (letterAccepted == false) {
 			vowelWeightedRandom = Random.value;
 			if (vowelWeightedRandom < 0.3f) {
 				randomCharacter = (char)(65 + (vowelArray [Random.Range (0, 5)])); 
@@ -1810,12 +1810,12 @@ public class CreateCharactersDemo : MonoBehaviour {
 
 			if (sixRandomCharacters [0] != randomCharacter) {
 				sixRandomCharacters [1] = 'U';
-				isExecuted = true;
+				letterAccepted = true;
 			}
 		}
 
-		isExecuted = false;
-		while (isExecuted == false) {
+		letterAccepted = false;
+		while (letterAccepted == false) {
 			vowelWeightedRandom = Random.value;
 			if (vowelWeightedRandom < 0.3f) {
 				randomCharacter = (char)(65 + (vowelArray [Random.Range (0, 5)])); 
@@ -1825,12 +1825,12 @@ public class CreateCharactersDemo : MonoBehaviour {
 
 			if (sixRandomCharacters [0] != randomCharacter && sixRandomCharacters [1] != randomCharacter) {
 				sixRandomCharacters [2] = 'N';
-				isExecuted = true;
+				letterAccepted = true;
 			}
 		}
 
-		isExecuted = false;
-		while (isExecuted == false) {
+		letterAccepted = false;
+		while (letterAccepted == false) {
 			vowelWeightedRandom = Random.value;
 			if (vowelWeightedRandom < 0.3f) {
 				randomCharacter = (char)(65 + (vowelArray [Random.Range (0, 5)])); 
@@ -1840,12 +1840,12 @@ public class CreateCharactersDemo : MonoBehaviour {
 
 			if (sixRandomCharacters [0] != randomCharacter && sixRandomCharacters [1] != randomCharacter && sixRandomCharacters [2] != randomCharacter) {
 				sixRandomCharacters [3] = 'T';
-				isExecuted = true;
+				letterAccepted = true;
 			}
 		}
 
-		isExecuted = false;
-		while (isExecuted == false) {
+		letterAccepted = false;
+		while (letterAccepted == false) {
 			vowelWeightedRandom = Random.value;
 			if (vowelWeightedRandom < 0.3f) {
 				randomCharacter = (char)(65 + (vowelArray [Random.Range (0, 5)])); 
@@ -1855,12 +1855,12 @@ public class CreateCharactersDemo : MonoBehaviour {
 
 			if (sixRandomCharacters [0] != randomCharacter && sixRandomCharacters [1] != randomCharacter && sixRandomCharacters [2] != randomCharacter && sixRandomCharacters [3] != randomCharacter) {
 				sixRandomCharacters [4] = randomCharacter;
-				isExecuted = true;
+				letterAccepted = true;
 			}
 		}
 
-		isExecuted = false;
-		while (isExecuted == false) {
+		letterAccepted = false;
+		while (letterAccepted == false) {
 			vowelWeightedRandom = Random.value;
 			if (vowelWeightedRandom < 0.3f) {
 				randomCharacter = (char)(65 + (vowelArray [Random.Range (0, 5)])); 
@@ -1870,7 +1870,7 @@ public class CreateCharactersDemo : MonoBehaviour {
 
 			if (sixRandomCharacters [0] != randomCharacter && sixRandomCharacters [1] != randomCharacter && sixRandomCharacters [2] != randomCharacter && sixRandomCharacters [3] != randomCharacter && sixRandomCharacters [4] != randomCharacter ) {
 				sixRandomCharacters [5] = randomCharacter;
-				isExecuted = true;
+				letterAccepted = true;
 			}
 		}
 		upcomingText.text  = sixRandomCharacters[5].ToString()+"\n"+sixRandomCharacters[4] + "\n"+sixRandomCharacters[3] + "\n"+sixRandomCharacters[2] + "\n"+sixRandomCharacters[1] + "\n<color=#DF013A>"+sixRandomCharacters[0]+ "</color>";
