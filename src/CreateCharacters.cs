@@ -758,7 +758,6 @@ public class CreateCharacters : MonoBehaviour {
                     secondPressPos = new Vector2(Input.GetTouch(0).position.x, Input.GetTouch(0).position.y);
                     //create vector from the two points
                     currentSwipe = new Vector2(secondPressPos.x - firstPressPos.x, secondPressPos.y - firstPressPos.y);
-                    Vector2 workingTest = currentSwipe;
                     //normalize the 2d vector
                     currentSwipe.Normalize();
 
@@ -842,7 +841,6 @@ public class CreateCharacters : MonoBehaviour {
                 {
                     //create vector from the two points
                     currentSwipe = new Vector2(secondPressPos.x - firstPressPos.x, secondPressPos.y - firstPressPos.y);
-                    Vector2 workingTest = currentSwipe;
                     //normalize the 2d vector
                     currentSwipe.Normalize();
 
@@ -1615,7 +1613,7 @@ public class CreateCharacters : MonoBehaviour {
                 int counter = 0;
                 for (int k = 0; k < i; k++)
                 {
-                    if (((ushort)l) == presentCharacters[k])
+                    if (l == presentCharacters[k])
                     {
                         counter++;
                     }
@@ -1725,7 +1723,7 @@ public class CreateCharacters : MonoBehaviour {
                 int counter = 0;
                 for (int k = 0; k < i; k++)
                 {
-                    if (((ushort)l) == presentCharacters[k])
+                    if (l == presentCharacters[k])
                     {
                         counter++;
                     }

@@ -191,12 +191,12 @@ public class CreateCharactersDemo : MonoBehaviour {
 		initialCharacter.GetComponent<Rigidbody2D> ().velocity = new Vector2(0,0);
 		startPosition = new Vector3(startArrow.transform.position.x - startCorrectionX, startArrow.transform.position.y + startCorrectionY, startArrow.transform.position.z);
 
-		TextAsset t1 = Resources.Load("Dictionary", typeof(TextAsset)) as TextAsset;
+		TextAsset textAsset = Resources.Load("Dictionary", typeof(TextAsset)) as TextAsset;
 		// Entries are split only on "\r\n", so the resource must use CRLF line ends. ToDictionary
 		// throws if any line, including an empty one, appears twice.
-		dictionary = t1.text.Split(new string[] {"\r\n"}, System.StringSplitOptions.None).ToDictionary(v => v, v => true);
+		dictionary = textAsset.text.Split(new string[] {"\r\n"}, System.StringSplitOptions.None).ToDictionary(v => v, v => true);
 		// Same entries kept as an array so hintClick can scan every word in file order.
-		arrayOfTextFile = t1.text.Split(new string[] {"\r\n"}, System.StringSplitOptions.None);
+		arrayOfTextFile = textAsset.text.Split(new string[] {"\r\n"}, System.StringSplitOptions.None);
 	
 		Debug.Log("Word is Present" + dictionary.ContainsKey("lavish"));
 
@@ -1005,7 +1005,6 @@ public class CreateCharactersDemo : MonoBehaviour {
 
 					secondPressPos = new Vector2 (Input.GetTouch (0).position.x, Input.GetTouch (0).position.y);
 					currentSwipe = new Vector2 (secondPressPos.x - firstPressPos.x, secondPressPos.y - firstPressPos.y);
-					Vector2 tempSwipe = currentSwipe;
 					currentSwipe.Normalize ();
 					if (currentSwipe.y > 0 && currentSwipe.x > -0.5f && currentSwipe.x < +0.5f) {
 						Debug.Log ("up swipe");
@@ -1068,7 +1067,6 @@ public class CreateCharactersDemo : MonoBehaviour {
 				// A flick needs a last-move speed above 1200 px/s while a ball is held.
 				if (swipeSpeed > 1200 && tempClickedCharacter > 0) {
 					currentSwipe = new Vector2 (secondPressPos.x - firstPressPos.x, secondPressPos.y - firstPressPos.y);
-					Vector2 tempSwipe = currentSwipe;
 					currentSwipe.Normalize ();
 					if (currentSwipe.y > 0 && currentSwipe.x > -0.5f && currentSwipe.x < +0.5f) {
 						Debug.Log ("up swipe");
@@ -1553,8 +1551,7 @@ public class CreateCharactersDemo : MonoBehaviour {
 		if (chargeCount > 0) {
 			audioSource.PlayOneShot (powerClickAudio, 1.0f * audioOn);
 			removeObjectsCount.GetComponent <TextMesh> ().text = "X" + (chargeCount - 1);
-			GameObject[] deleteCharacters;
-			deleteCharacters = GameObject.FindGameObjectsWithTag ("Character");
+			GameObject[] deleteCharacters = GameObject.FindGameObjectsWithTag ("Character");
 			bool characterInWordList = false;
 			int charactersRemoved = 0;
 			foreach (GameObject deleteCharacter in deleteCharacters) {
@@ -1636,7 +1633,7 @@ public class CreateCharactersDemo : MonoBehaviour {
 			for (int i = 65; i <= 90; i++) { //loop for alphabets
 				tempLetterAlphabetCount = 0;
 				for (int j = 0; j < characterExistingSceneIndex; j++) {
-					if ((ushort)i == characterExistingInScene [j]) {
+					if (i == characterExistingInScene [j]) {
 						tempLetterAlphabetCount++;
 					}
 
@@ -1657,7 +1654,7 @@ public class CreateCharactersDemo : MonoBehaviour {
 					}
 					// A word is rejected when a letter occurs in it more often than on screen.
 					// Lower case minus 32 maps to the upper-case index, so 'a' (97) maps to 65.
-					if (character >= 'a' && character <= 'z' && tempLetterAlphabetCountInWord > alphabetCount [(int)character - 32]) {
+					if (character >= 'a' && character <= 'z' && tempLetterAlphabetCountInWord > alphabetCount [character - 32]) {
 						wordAbleToForm = false;
 					}
 				}
@@ -1690,8 +1687,7 @@ public class CreateCharactersDemo : MonoBehaviour {
 				{
 					if (index < subPermute.Length && subPermute[index] == character)
 						continue;
-					string tempWord = subPermute.Insert(index, character.ToString());
-					yield return tempWord;
+					yield return subPermute.Insert(index, character.ToString());
 				}
 			}
 		}
