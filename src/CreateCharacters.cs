@@ -66,7 +66,7 @@ public class CreateCharacters : MonoBehaviour {
     public GameObject hintCanvas;
     public Text hintText;
     private string[] arrayOfTextFile;
-    private int gameOverBabyCount = 0;
+    private int gameOverCount = 0;
     public Text upcomingText;
     private char[] sixRandomCharacters = new char[6];
     public Text hintTitleText;
@@ -1818,14 +1818,14 @@ public class CreateCharacters : MonoBehaviour {
     }
 
     /// <summary>
-    /// Runs the game-over sequence once, using gameOverBabyCount as a latch.
+    /// Runs the game-over sequence once, using gameOverCount as a latch.
     /// checkOnScreenCharacterCount calls it every frame while the screen is full.
     /// </summary>
-    public void GameOverPossibleWords(bool gameOverBaby)
+    public void GameOverPossibleWords(bool gameOver)
     {
-        if (gameOverBabyCount == 0)
+        if (gameOverCount == 0)
         {
-            gameOverBabyCount++;
+            gameOverCount++;
 
             currentTimeScaleGameOver = Time.timeScale;
             scoreDisplayTitle.text = "Game Over";
@@ -1894,7 +1894,7 @@ public class CreateCharacters : MonoBehaviour {
             PlayerPrefs.SetInt("ContinueCount", PlayerPrefs.GetInt("ContinueCount") - 1);
             audioSource.PlayOneShot(powerClickAudio, (1.0f) * audioOn);
             gameOverFlag = false;
-            gameOverBabyCount = 0;
+            gameOverCount = 0;
             Time.timeScale = currentTimeScaleGameOver;
             scoreDisplayCanvas.GetComponent<Canvas>().enabled = false;
             hintCanvas.GetComponent<Canvas>().enabled = false;

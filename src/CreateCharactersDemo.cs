@@ -90,7 +90,7 @@ public class CreateCharactersDemo : MonoBehaviour {
 	public GameObject hintCanvas;
 	public Text hintText;
 	string[] arrayOfTextFile;
-	int gameOverBabyCount = 0;
+	int gameOverCount = 0;
 
 	/// <summary>
 	/// Queue of upcoming letters. Slot 0 is the next to spawn and slot 5 is the newest.
@@ -1518,7 +1518,7 @@ public class CreateCharactersDemo : MonoBehaviour {
 		case "GAMEOVER":
 			tutorialPoint = tutorialPointTemp;
 			gameRulesCanvasPanel.GetComponent<Animator> ().SetInteger ("GameRulesAnimationInt", 0);
-			gameOverBabyCount = 0;
+			gameOverCount = 0;
 			break;
 		case "FINALRULES":
 			tutorialPoint = "STARTGAME";
@@ -1701,9 +1701,9 @@ public class CreateCharactersDemo : MonoBehaviour {
 	/// The first game-over event pauses the game and stores the state. Resume restores it. Further
 	/// events are ignored until then.
 	/// </summary>
-	public void GameOverPossibleWords(bool gameOverBaby){
-		if (gameOverBabyCount == 0) {
-			gameOverBabyCount++;
+	public void GameOverPossibleWords(bool gameOver){
+		if (gameOverCount == 0) {
+			gameOverCount++;
 			Time.timeScale = 0;
 			tutorialText.text = "Do not let Blue Balls touch Red Balls!!!";
 			gameRulesCanvas.GetComponent<Canvas> ().enabled = true;
